@@ -71,9 +71,12 @@ public class TargetHandleTests
     {
         var main = StartGame();
 
-        MainManager.Instance.m_listTarget[0].GetObj().SetActive(false);
+        var list = MainManager.Instance.m_listTarget;
+        list[0].GetObj().SetActive(false);
+        list[1].GetObj().SetActive(false);
+        list[2].GetObj().SetActive(false);
 
-        Assert.Equal(4, main.m_targetHandle.CurSurplus());
+        Assert.Equal(2, main.m_targetHandle.CurSurplus());
     }
 
     [Fact]
