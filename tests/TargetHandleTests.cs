@@ -91,6 +91,34 @@ public class TargetHandleTests
         Assert.All(list, t => Assert.False(t.GetActivity()));
         Assert.Null(main.m_targetHandle.FromObjGetTarget(obj));
         Assert.Equal(0, main.m_targetHandle.CurSurplus());
+
+        // Next round: wait for a whole second so the manager's timer starts at 0, then Init again.
+        bool second = false;
+        Action probe = () => second = true;
+        MainManager.Instance.RegisterOneSecond(probe);
+        Time.deltaTime = 1f / 32;
+        while (!second)
+        {
+            main.Update();
+        }
+        MainManager.Instance.UnregisterOneSecond(probe);
+        main.m_targetHandle.Init();
+        main.m_targetHandle.Create(1);
+        var flown = MainManager.Instance.m_listTarget[0].GetObj().transform;
+        flown.position = new Vector3(10, 2, 0);
+
+        // The old round's per-frame callback must not run on: no check before a whole second.
+        for (int frame = 0; frame < 16; frame++)
+        {
+            main.Update();
+        }
+        Assert.Equal(10f, flown.position.x);
+
+        for (int frame = 0; frame < 16; frame++)
+        {
+            main.Update();
+        }
+        Assert.Equal(3.9f, flown.position.x);
     }
 
     [Fact]

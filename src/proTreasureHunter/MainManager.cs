@@ -29,6 +29,13 @@ namespace proTreasureHunter
         }
 
 
+        //注销每帧回调
+        public void UnregisterUpdate(Action action)
+        {
+            m_update -= action;
+        }
+
+
         //注册每秒回调
         public void RegisterOneSecond(Action action)
         {

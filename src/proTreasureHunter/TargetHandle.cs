@@ -356,6 +356,8 @@ namespace proTreasureHunter
             m_dic = null;
 
             MainManager.Instance.UnregisterOneSecond(__OneSecond);
+
+            MainManager.Instance.UnregisterUpdate(__OneUpdate);
         }
     }
 }
