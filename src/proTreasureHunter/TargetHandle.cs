@@ -72,7 +72,7 @@ namespace proTreasureHunter
             var count_row = __CountRow(count_target);
 
             //物体生成列数量
-            var count_line = (int)__CountLine(count_target, count_row);
+            var count_column = (int)__CountColumn(count_target, count_row);
 
             //创建目标集合
             m_list = new List<SingleTargetHandle>();
@@ -88,7 +88,7 @@ namespace proTreasureHunter
             float X_OFFSET = offset.x / count_row;
 
             //格子间的Z偏移
-            float Z_OFFSET = offset.y / count_line;
+            float Z_OFFSET = offset.y / count_column;
 
             //所有目标物体Type集合
             var typeList = __CountTypeList(TypeRange, count_target);
@@ -100,7 +100,7 @@ namespace proTreasureHunter
             // count_target reaches 0.
             for (int i = 0; i < count_row; i++)
             {
-                for (int j = 0; j < count_line; j++)
+                for (int j = 0; j < count_column; j++)
                 {
                     if (count_target <= 0)
                     {
@@ -119,10 +119,10 @@ namespace proTreasureHunter
                     index++;
 
                     //创建物体的偏移
-                    var Ofsize = new Vector3(Random.Range(-0.1f, 0.1f), 0, Random.Range(-0.1f, 0.1f));
+                    var randomOffset = new Vector3(Random.Range(-0.1f, 0.1f), 0, Random.Range(-0.1f, 0.1f));
 
                     //目标物体初始化创建位置
-                    var pos = new Vector3(i * X_OFFSET, 2f, j * Z_OFFSET) + new Vector3(-7f / 2 + X_OFFSET / 2, 0, -4f / 2f + Z_OFFSET / 2) + Ofsize;
+                    var pos = new Vector3(i * X_OFFSET, 2f, j * Z_OFFSET) + new Vector3(-7f / 2 + X_OFFSET / 2, 0, -4f / 2f + Z_OFFSET / 2) + randomOffset;
 
                     //目标物体的旋转
                     var Rotat = new Vector3(Random.Range(0, 360f), Random.Range(0, 360f), Random.Range(0, 360f));
@@ -157,7 +157,7 @@ namespace proTreasureHunter
         private List<TargetType> __CountTypeList(Vector2 TypeRange, int num)
         {
             //Type集合
-            var typleList = new List<TargetType>();
+            var typeList = new List<TargetType>();
 
             //生成两两型的Type集合
             for (int i = 0; i < num; i += 2)
@@ -167,28 +167,28 @@ namespace proTreasureHunter
 
                 // Each drawn type is added twice so every type appears as a matching pair; an odd
                 // num leaves one extra entry that is never read.
-                typleList.Add((TargetType) type);
-                typleList.Add((TargetType) type);
+                typeList.Add((TargetType) type);
+                typeList.Add((TargetType) type);
             }
 
-            TargetType tttt = TargetType.nont;
+            TargetType temp = TargetType.nont;
 
             //随机打乱
             for (int y = 0; y < num; y++)
             {
-                tttt = typleList[y];
+                temp = typeList[y];
 
-                int n = Random.Range(0, typleList.Count);
-                typleList[y] = typleList[n];
-                typleList[n] = tttt;
+                int n = Random.Range(0, typeList.Count);
+                typeList[y] = typeList[n];
+                typeList[n] = temp;
             }
 
-            return typleList;
+            return typeList;
         }
 
 
         //计算目标生成列数
-        private int __CountLine(float num ,float row)
+        private int __CountColumn(float num ,float row)
         {
             // Columns are enough to hold every target, e.g. 13 targets over 4 rows gives
             // ceil(3.25) = 4 columns.
