@@ -60,7 +60,7 @@ namespace proTreasureHunter
         public void Create(int level)
         {
             //生成控制的随机数
-            var range = Random.Range(0, 6);
+            var range = Random.Range(0, RandomRange.Length);
 
             //目标物体生成区间
             var TypeRange = RandomRange[range];
@@ -72,7 +72,7 @@ namespace proTreasureHunter
             var count_row = __CountRow(count_target);
 
             //物体生成列数量
-            var count_column = (int)__CountColumn(count_target, count_row);
+            var count_column = __CountColumn(count_target, count_row);
 
             //创建目标集合
             m_list = new List<SingleTargetHandle>();
@@ -92,9 +92,6 @@ namespace proTreasureHunter
 
             //所有目标物体Type集合
             var typeList = __CountTypeList(TypeRange, count_target);
-
-            //已生成目标物体的数量
-            int index = 0;
 
             // The grid can hold more cells than targets (4 x 4 = 16 for 13), so filling stops once
             // count_target reaches 0.
@@ -116,13 +113,11 @@ namespace proTreasureHunter
                     // the index stays in range.
                     var type = typeList[count_target];
 
-                    index++;
-
                     //创建物体的偏移
                     var randomOffset = new Vector3(Random.Range(-0.1f, 0.1f), 0, Random.Range(-0.1f, 0.1f));
 
                     //目标物体初始化创建位置
-                    var pos = new Vector3(i * X_OFFSET, 2f, j * Z_OFFSET) + new Vector3(-7f / 2 + X_OFFSET / 2, 0, -4f / 2f + Z_OFFSET / 2) + randomOffset;
+                    var pos = new Vector3(i * X_OFFSET, 2f, j * Z_OFFSET) + new Vector3(-offset.x / 2 + X_OFFSET / 2, 0, -4f / 2f + Z_OFFSET / 2) + randomOffset;
 
                     //目标物体的旋转
                     var Rotat = new Vector3(Random.Range(0, 360f), Random.Range(0, 360f), Random.Range(0, 360f));
@@ -241,7 +236,7 @@ namespace proTreasureHunter
             }
 
             // The live count is rounded up to an even number, so 3 remaining targets report as 4.
-            num = (int)(Mathf.Ceil(num / 2) * 2);
+            num = Mathf.Ceil(num / 2) * 2;
 
             return (int)num;
         }
